@@ -183,7 +183,7 @@ public class ArcticeSceneController : MonoBehaviour {
         // and 4 penguins, the fifth penguin shown gets answer 4 and the seventh gets answer 0.
         answerIndex = (answerIndex + 1) % currentProblem.Answers.Length;
         
-        items[itemIndex].GetComponent<Animator>().SetBool("show", true);
+        items[itemIndex].ShowItem();
 
         itemIndex = (itemIndex + 1) % items.Length;
         

@@ -148,9 +148,9 @@ public class BoatSceneController : MonoBehaviour {
 		problemText.color.a = 0f;
 		problemText.text = string.Empty;
 		
-		// A full set always shows the report card first; otherwise up to five problems run in this
-		// scene before moving to the next one.
-		if (GameControl.control.SetComplete) {
+		// A full set or an expired trial always shows the report card first; otherwise up to five
+		// problems run in this scene before moving to the next one.
+		if (GameControl.control.SetComplete || GameControl.control.Expired()) {
 			reportCard.ShowReport();
 		}
 		else if (count < 5 && !GameControl.control.SetComplete) {
