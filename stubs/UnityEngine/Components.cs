@@ -14,10 +14,7 @@ namespace UnityEngine
 		Material ownMaterial;
 		public bool enabled { get; set; } = true;
 		public int sortingOrder { get; set; }
-		public Material material {
-			get { return ownMaterial ?? (ownMaterial = new Material()); }
-			set { ownMaterial = value; }
-		}
+		public Material material { get { return ownMaterial ?? (ownMaterial = new Material()); } }
 
 		internal override Component Copy ()
 		{
@@ -122,12 +119,6 @@ namespace UnityEngine
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		readonly List<KeyValuePair<string, KeyValuePair<float, string>>> events = new List<KeyValuePair<string, KeyValuePair<float, string>>>();
 
-		public bool GetBool (string name)
-		{
-			bool value;
-			return bools.TryGetValue(name, out value) && value;
-		}
-
 		public void SetBool (string name, bool value)
 		{
 			bools[name] = value;
@@ -159,11 +150,10 @@ namespace UnityEngine
 
 	public class CircleCollider2D : Collider2D
 	{
-		public Vector2 center;
 		public float radius = 0.5f;
 
 		public override Bounds bounds {
-			get { return new Bounds(transform.position + (Vector3)center, new Vector3(radius * 2, radius * 2, 0)); }
+			get { return new Bounds(transform.position, new Vector3(radius * 2, radius * 2, 0)); }
 		}
 	}
 

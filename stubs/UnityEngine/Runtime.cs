@@ -35,11 +35,10 @@ namespace UnityEngine
 	{
 		internal static readonly Dictionary<string, string> values = new Dictionary<string, string>();
 
-		public static string GetString (string key) { return GetString(key, ""); }
-		public static string GetString (string key, string defaultValue)
+		public static string GetString (string key)
 		{
 			string value;
-			return values.TryGetValue(key, out value) ? value : defaultValue;
+			return values.TryGetValue(key, out value) ? value : "";
 		}
 		public static void SetString (string key, string value) { values[key] = value; }
 		public static bool HasKey (string key) { return values.ContainsKey(key); }
