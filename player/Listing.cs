@@ -27,7 +27,7 @@ public static class Listing
 			Toggle toggle = go.GetComponent<Toggle>();
 			if (toggle != null) toggles.Add(go.name + "=" + (toggle.toggleOn.activeSelf ? "on" : "off"));
 		}
-		foreach (var label in texts.OrderBy(t => -Row(t.Value)).ThenBy(t => t.Value.transform.position.x).GroupBy(t => t.Key)) {
+		foreach (var label in texts.OrderBy(t => -System.Math.Round(t.Value.transform.position.y, 1)).ThenBy(t => t.Value.transform.position.x).GroupBy(t => t.Key)) {
 			s.AppendLine(label.Key + ": " + string.Join(" ", label.Select(t => "\"" + t.Value.text + "\"")));
 		}
 		if (shown.Count > 0) s.AppendLine("shown: " + string.Join(" ", shown));
@@ -35,11 +35,6 @@ public static class Listing
 		if (Engine.GuiText.Count > 0) s.AppendLine("gui: " + string.Join(" ", Engine.GuiText.Select(t => "\"" + t + "\"")));
 		foreach (string url in Engine.UrlsOpened) s.AppendLine("url opened: " + url);
 		return s.ToString().TrimEnd();
-	}
-
-	static float Row (DynamicText text)
-	{
-		return (float)System.Math.Round(text.transform.position.y, 1);
 	}
 
 	// A copy made at run time is named after the item that carries it, if any.

@@ -11,11 +11,11 @@ public static partial class Scenes
 		MonoBehaviour controller = type == VehicleItem.VehicleType.boat
 			? (MonoBehaviour)Node("controller").AddComponent<BoatSceneController>()
 			: Node("controller").AddComponent<VehicleSceneController>();
+		object[] drive = { 0f, "ClipIn", 1.5f, "Began", 4f, "Finished", 4f, "ResetTextPos", 4f, "ClipOut" };
 		for (int i = 1; i <= 12; i++) {
 			GameObject go = Sprite(name + i, null, -6 + (i - 1) / 2 * 2.4f, i % 2 == 1 ? 0 : -2.5f);
 			go.AddComponent<BoxCollider2D>().size = new Vector2(2, 1);
-			Animator animator = Clip(go, true, "enterLeft", 0f, "ClipIn", 1.5f, "Began", 4f, "Finished", 4f, "ResetTextPos", 4f, "ClipOut");
-			Events(animator, "enterRight", 0f, "ClipIn", 1.5f, "Began", 4f, "Finished", 4f, "ResetTextPos", 4f, "ClipOut");
+			Events(Clip(go, true, "enterLeft", drive), "enterRight", drive);
 			VehicleItem item = go.AddComponent<VehicleItem>();
 			item.type = type;
 			item.textParent = Node(name + i + "Label", go).transform;

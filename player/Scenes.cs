@@ -223,7 +223,7 @@ public static partial class Scenes
 		ClipState state = item.AddComponent<ClipState>();
 		state.movesCollider = movesCollider;
 		state.Place(false);
-		Animator animator = item.GetComponent<Animator>() ?? item.AddComponent<Animator>();
+		Animator animator = item.AddComponent<Animator>();
 		Events(animator, parameter, events);
 		return animator;
 	}

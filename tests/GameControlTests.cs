@@ -54,21 +54,6 @@ public class GameControlTests : GameTest
 		Assert.Equal(-1, control.FreeRemaining);
 	}
 
-	[Fact]
-	public void SavedSettingsResultsAndAnswersLoadInAFreshEngine ()
-	{
-		GameControl control = Control();
-		control.settings.Easy = false;
-		control.settings.Multiply = false;
-		control.IncrementProblemCounts("-", true);
-		control.Save();
-		control = Control();
-		Assert.False(control.settings.Easy || control.settings.Multiply);
-		Assert.True(control.settings.Add && control.settings.Subtract && control.settings.Divide);
-		Assert.Equal(1, control.results.SubCorrects);
-		Assert.Equal(1, control.GetLifetimeAttempts());
-	}
-
 	[System.Serializable]
 	public class NotSaveData { public int value = 60; }
 

@@ -93,7 +93,7 @@ namespace UnityEngine
 	{
 	}
 
-	/// <summary>Plays nothing: it keeps whether it is playing.</summary>
+	/// <summary>Plays nothing: it keeps whether it is playing; a clip played at a point is not kept.</summary>
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
@@ -102,35 +102,27 @@ namespace UnityEngine
 		public void Play () { isPlaying = true; }
 		public void Stop () { isPlaying = false; }
 
-		public static void PlayClipAtPoint (AudioClip clip, Vector3 position)
-		{
-			Engine.ClipsPlayed.Add(ReferenceEquals(clip, null) ? "" : clip.name);
-		}
+		public static void PlayClipAtPoint (AudioClip clip, Vector3 position) { }
 	}
 
 	public class ParticleSystem : Component
 	{
 	}
 
-	/// <summary>Keeps its bool parameters. The clips' events are registered by the host: each
-	/// time a parameter is set true, its events are sent to the object after their delays.</summary>
+	/// <summary>The clips' events are registered by the host: each time a parameter is set true,
+	/// its events are sent to the object after their delays.</summary>
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-		readonly List<KeyValuePair<string, KeyValuePair<float, string>>> events = new List<KeyValuePair<string, KeyValuePair<float, string>>>();
+		readonly List<(string parameter, float delay, string method)> events = new List<(string, float, string)>();
 
 		public void SetBool (string name, bool value)
 		{
-			bools[name] = value;
 			if (!value) return;
-			foreach (var e in events) if (e.Key == name) Engine.After(e.Value.Key, gameObject, e.Value.Value);
+			foreach (var e in events) if (e.parameter == name) Engine.After(e.delay, gameObject, e.method);
 		}
 
 		/// <summary>Host side: the clip that the parameter starts sends the method after the delay.</summary>
-		public void AddEvent (string parameter, float delay, string method)
-		{
-			events.Add(new KeyValuePair<string, KeyValuePair<float, string>>(parameter, new KeyValuePair<float, string>(delay, method)));
-		}
+		public void AddEvent (string parameter, float delay, string method) { events.Add((parameter, delay, method)); }
 	}
 
 	public class Collider2D : Behaviour

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (not Unity itself): the host-facing part. The host registers
 // scene builders, steps frames on a simulated clock, taps and touches, and reads back the live
-// objects, the GUI text of the last frame, the URLs opened and the clips played.
+// objects, the GUI text of the last frame, the URLs opened and the scripts' exceptions.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -24,7 +24,6 @@ namespace UnityEngine
 		static int sequence;
 
 		public static readonly List<string> UrlsOpened = new List<string>();
-		public static readonly List<string> ClipsPlayed = new List<string>();
 		public static readonly List<string> GuiText = new List<string>();
 		public static readonly List<string> Errors = new List<string>();
 
@@ -50,7 +49,6 @@ namespace UnityEngine
 			scenes.Clear();
 			tapped.Clear();
 			UrlsOpened.Clear();
-			ClipsPlayed.Clear();
 			GuiText.Clear();
 			Errors.Clear();
 			PlayerPrefs.values.Clear();

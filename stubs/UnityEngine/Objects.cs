@@ -152,7 +152,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return gameObject.renderer; } }
 
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T>(); }
-		public Component GetComponent (string type) { return gameObject.GetComponent(type); }
 
 		internal virtual Component Copy () { return (Component)MemberwiseClone(); }
 	}
@@ -217,11 +216,7 @@ namespace UnityEngine
 		internal bool stopped;
 	}
 
-	public class YieldInstruction
-	{
-	}
-
-	public class WaitForSeconds : YieldInstruction
+	public class WaitForSeconds
 	{
 		internal float seconds;
 		public WaitForSeconds (float seconds) { this.seconds = seconds; }

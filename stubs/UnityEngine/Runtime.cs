@@ -51,7 +51,7 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 		public static float time { get; internal set; }
 		public static float realtimeSinceStartup { get { return time; } }
-		public static int frameCount { get; internal set; }
+		internal static int frameCount;
 	}
 
 	/// <summary>The setting SCREEN_SIZE (width x height, as 768x1024), landscape 1024x768 by default.</summary>
