@@ -185,8 +185,7 @@ public class ParentGate : MonoBehaviour
 		xAmt += amountToMove + buttonSize;
 		rect8 = new Rect (xAmt, yAmt, buttonSize, buttonSize);
 
-		// The portrait layout sets no cancel rect, so the cancel button gets an empty or stale
-		// inset.
+		cancel = new Rect (Screen.width / 2 - Screen.width / 12, Screen.height * 0.045f, Screen.width / 6, Screen.height / 12);
 		AssignSpots ();
 	}
 

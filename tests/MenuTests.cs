@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -129,6 +130,27 @@ public class MenuTests : GameTest
 		Assert.Equal(Tags.mainMenu, Scene);
 		Assert.False(PlayerPrefs.HasKey("ParentGateLink"));
 		Assert.Empty(Engine.UrlsOpened);
+	}
+
+	[Fact]
+	public void CancelReturnsToTheMenuOnAPortraitScreen ()
+	{
+		Environment.SetEnvironmentVariable("SCREEN_SIZE", "768x1024");
+		try {
+			Engine.Reset();
+			Menu();
+			Run("tap more");
+			Run("wait 2.5");
+			Run("tap moreApps");
+			Run("wait 0.1");
+			Run("touch cancel");
+			Run("wait 1");
+			Assert.Equal(Tags.mainMenu, Scene);
+			Assert.False(PlayerPrefs.HasKey("ParentGateLink"));
+			Assert.Empty(Engine.UrlsOpened);
+		} finally {
+			Environment.SetEnvironmentVariable("SCREEN_SIZE", null);
+		}
 	}
 
 	[Fact]
