@@ -121,6 +121,13 @@ public class MenuTests : GameTest
 		Assert.StartsWith("scene: MainMenu", Run("touch cancel"));
 		Assert.Equal("rate", PlayerPrefs.GetString("ParentGateLink"));
 		Run("wait 1");
+		CancelABuy();
+	}
+
+	/// <summary>From the menu, a buy from the More screen cancelled at the gate: back on the
+	/// menu with the buy dropped and no store link opened.</summary>
+	static void CancelABuy ()
+	{
 		Run("tap more");
 		Run("wait 2.5");
 		Run("tap moreApps");
@@ -139,15 +146,7 @@ public class MenuTests : GameTest
 		try {
 			Engine.Reset();
 			Menu();
-			Run("tap more");
-			Run("wait 2.5");
-			Run("tap moreApps");
-			Run("wait 0.1");
-			Run("touch cancel");
-			Run("wait 1");
-			Assert.Equal(Tags.mainMenu, Scene);
-			Assert.False(PlayerPrefs.HasKey("ParentGateLink"));
-			Assert.Empty(Engine.UrlsOpened);
+			CancelABuy();
 		} finally {
 			Environment.SetEnvironmentVariable("SCREEN_SIZE", null);
 		}
