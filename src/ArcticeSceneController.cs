@@ -27,7 +27,7 @@ public class ArcticeSceneController : MonoBehaviour {
     private Color        origColor;
     private int          itemIndex = 0;
     private int          answerIndex = 0;
-    private bool         acceptTouches = true;
+    private bool         acceptTouches = false;
     private bool         loadNext = true;
 
 	// Use this for initialization

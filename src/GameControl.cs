@@ -137,11 +137,15 @@ public class GameControl : MonoBehaviour {
 			// file throws.
 			bf.Binder = new SaveDataBinder();
 			FileStream file = File.Open(path, FileMode.Open);
- 			settings = (GameSettings)bf.Deserialize(file);
-            results = settings.ReportCard;
-            // Older files without results get a fresh Results.
-            if (results == null) results = new Results();
-			file.Close();
+			try {
+				settings = (GameSettings)bf.Deserialize(file);
+				results = settings.ReportCard;
+				// Older files without results get a fresh Results.
+				if (results == null) results = new Results();
+			}
+			finally {
+				file.Close();
+			}
 		}
 		else {
 			settings = new GameSettings();

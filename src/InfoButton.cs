@@ -35,6 +35,9 @@ public class InfoButton : MonoBehaviour {
 			elapsed += Time.deltaTime;
 			yield return null;
 		}
+		matColor.a = 0f;
+		sr.material.color = matColor;
+		text.color.a = 0f;
 		GetComponent<BoxCollider2D>().enabled = false;
 		StopAllCoroutines();
 	}

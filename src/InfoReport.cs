@@ -13,6 +13,7 @@ public class InfoReport : MonoBehaviour
 	public SpriteRenderer reportBG;
 	public DynamicText infoText;
 	private bool faded;
+	private int shows;
 
 	public delegate void Showing();
 
@@ -126,6 +127,10 @@ public class InfoReport : MonoBehaviour
 			matColor.a = 0f;
 			sr.material.color = matColor;
 			infoText.color.a = 0f;
+			if (haze != null) {
+				hazeColor.a = 0f;
+				haze.material.color = hazeColor;
+			}
 		
 			if (OnDone != null) {
 				OnDone();
@@ -135,6 +140,7 @@ public class InfoReport : MonoBehaviour
 
 	public IEnumerator FadeIn ()
 	{
+		int show = ++shows;
 
 		float duration = 0.75f;
 		float elapsed = 0f;
@@ -192,10 +198,11 @@ public class InfoReport : MonoBehaviour
 
 		faded = false;
 
-		// The overlay closes itself after 15 s unless a tap has already started the fade-out.
+		// The overlay closes itself after 15 s unless a tap has already started the fade-out, or it
+		// has been shown again since.
 		yield return new WaitForSeconds (15f);
 
-		StartCoroutine (FadeOut ());
+		if (show == shows) StartCoroutine (FadeOut ());
 	}
 
 	private void OnMouseDown ()

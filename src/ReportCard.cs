@@ -56,6 +56,11 @@ public class ReportCard : MonoBehaviour {
     /// </summary>
     bool loadMainMenu = false;
 
+    /// <summary>
+    /// Counts the fade-ins, so that only the timer of the latest show closes the card.
+    /// </summary>
+    int shows = 0;
+
 	// Use this for initialization
 	void Start () {
 
@@ -106,13 +111,13 @@ public class ReportCard : MonoBehaviour {
             reportBG.GetComponent<SpriteRenderer>().enabled = true;
 
 
-            // Unlike FadeIn and FadeOut, this line does not check haze for null and throws without
-            // it.
-            Color hazeColor = haze.material.color;
-            hazeColor.a = 0;
-            haze.material.color = hazeColor;
+            if (haze != null) {
+                Color hazeColor = haze.material.color;
+                hazeColor.a = 0;
+                haze.material.color = hazeColor;
 
-            haze.enabled = true;
+                haze.enabled = true;
+            }
 
             // Grid in world units: the attempted and correct columns sit at x 0.5 and 3, labels
             // sit 1.5 to the left at x -1, and rows run from 2.3 down to -2.1.
@@ -399,10 +404,17 @@ public class ReportCard : MonoBehaviour {
             totalAttempts.color.a = 0;
             totalCorrects.color.a = 0;
 
-            // The haze only gets as low as the last value from the loop, not exactly 0.
             newColor.a = 0;
 
             reportBGsb.material.color = newColor;
+
+            if (haze != null) {
+
+                newHazeColor.a = 0;
+
+                haze.material.color = newHazeColor;
+
+            }
 
             GetComponent<CircleCollider2D>().enabled = false;
 
@@ -421,6 +433,8 @@ public class ReportCard : MonoBehaviour {
     }
 
     public IEnumerator FadeIn() {
+
+        int show = ++shows;
 
         float fadeDuration = 0.75f;
 
@@ -496,6 +510,10 @@ public class ReportCard : MonoBehaviour {
         // Taps are accepted only once the card is fully visible.
         GetComponent<CircleCollider2D>().enabled = true;
 
+        foreach (DynamicText text in new DynamicText[] { attempted, correct, addition, addAttempts, addCorrects, subtraction, subAttempts, subCorrects,
+            multiplication, multAttempts, multCorrects, division, divAttempts, divCorrects, total, totalAttempts, totalCorrects })
+            text.color.a = 1;
+
         newColor.a = 1;
 
         reportBGsb.material.color = newColor;
@@ -512,10 +530,10 @@ public class ReportCard : MonoBehaviour {
         faded = false;
 
         // If the card was tapped during these 12 seconds, this FadeOut finds faded true and does
-        // nothing.
+        // nothing; if it was shown again since, the newer show's timer closes it.
         yield return new WaitForSeconds(12);
 
-        StartCoroutine(FadeOut());
+        if (show == shows) StartCoroutine(FadeOut());
     }
 
     void OnMouseDown() {

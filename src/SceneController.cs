@@ -3,7 +3,7 @@ using System.Collections;
 using System;
 
 /// <summary>
-/// Drives one problem screen with six animated answer items; six problems per screen, then the next
+/// Drives one problem screen with six animated answer items; five problems per screen, then the next
 /// screen, or the report card when the set ends.
 /// </summary>
 public class SceneController : MonoBehaviour

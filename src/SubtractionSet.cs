@@ -46,7 +46,7 @@ public class SubtractionSet
 			new Problem("6 - 4", new string[] { "2" , "1" , "4" , "5" , "6" , "7"}, "-"),
 			new Problem("6 - 3", new string[] { "3" , "8" , "6" , "5" , "4" , "1"}, "-"),
 			new Problem("6 - 2", new string[] { "4" , "1" , "2" , "3" , "8" , "9"}, "-"),
-			new Problem("5 - 3", new string[] { "2" , "2" , "5" , "6" , "7" , "8"}, "-"),
+			new Problem("5 - 3", new string[] { "2" , "3" , "5" , "6" , "7" , "8"}, "-"),
 			new Problem("5 - 2", new string[] { "3" , "2" , "4" , "5" , "6" , "7"}, "-"),
 			new Problem("5 - 1", new string[] { "4" , "1" , "2" , "3" , "5" , "6"}, "-"),
 			new Problem("4 - 1", new string[] { "3" , "2" , "4" , "5" , "6" , "7"}, "-"),

@@ -48,13 +48,12 @@ public class VehicleItem : MonoBehaviour {
 		vec.y += yOffset;
 		vec.x += xOffset;
 
-		// Kept so ResetTextPos can restore the label after animation moves it.
-		textPos = vec;
-
 		answer = (DynamicText)Object.Instantiate(itemText, vec, Quaternion.identity);
 		answer.gameObject.SetActive(true);
 
 		answer.transform.parent = textParent;
+		// Kept so ResetTextPos can restore the label after animation moves it.
+		textPos = answer.transform.localPosition;
 	}
 
 	public void Finished()

@@ -63,6 +63,10 @@ public class GameControlTests : GameTest
 		GameControl control = Control();
 		using (FileStream file = File.Create(Application.persistentDataPath + "/mathQuizData.dat")) new BinaryFormatter().Serialize(file, new NotSaveData());
 		Assert.Throws<SerializationException>(() => control.Load());
+		control.settings.LifetimeAttempts = 7;
+		control.Save();
+		control.Load();
+		Assert.Equal(7, control.settings.LifetimeAttempts);
 	}
 
 	[Fact]
@@ -74,6 +78,15 @@ public class GameControlTests : GameTest
 		set.AddData(problems);
 		set.MixupList();
 		Assert.Equal(problems.OrderBy(p => p.GetHashCode()), set.DataSet.OrderBy(p => p.GetHashCode()));
+	}
+
+	[Fact]
+	public void EveryProblemOffersItsCorrectAnswerOnce ()
+	{
+		Control();
+		Problem[] all = AdditionSet.GetEasySet().Concat(AdditionSet.GetHardSet()).Concat(SubtractionSet.GetEasySet()).Concat(SubtractionSet.GetHardSet())
+			.Concat(MultiplicationSet.GetEasySet()).Concat(MultiplicationSet.GetHardSet()).Concat(DivisionSet.GetEasySet()).Concat(DivisionSet.GetHardSet()).ToArray();
+		Assert.All(all, p => Assert.Single(p.Answers, a => a == p.CorrectAns));
 	}
 
 	[Fact]

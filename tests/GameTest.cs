@@ -132,8 +132,9 @@ public abstract class GameTest : IDisposable
 		return null;
 	}
 
-	/// <summary>Answers right until the scene changes; returns the new scene once its doors are open.</summary>
-	protected static string AnswerUntilSceneChanges ()
+	/// <summary>Answers right until the scene changes; returns the new scene once its doors are
+	/// open, or as it loads.</summary>
+	protected static string AnswerUntilSceneChanges (bool waitForTheDoors = true)
 	{
 		string scene = Scene;
 		while (true) {
@@ -141,7 +142,7 @@ public abstract class GameTest : IDisposable
 			if (Scene != scene) break;
 			Answer(true);
 		}
-		Run("wait 1.2");
+		if (waitForTheDoors) Run("wait 1.2");
 		return Scene;
 	}
 }

@@ -34,16 +34,17 @@ public class MenuTests : GameTest
 	{
 		Menu();
 		Run("tap credits");
+		Run("wait 1");
+		Run("tap creditsInfo");
+		Assert.DoesNotContain("creditsInfoText", Run("wait 1"));
+		// Shown again before the first show's 15 s are up: only the new show's timer closes it.
+		Run("tap credits");
 		Assert.Contains("creditsInfoText", Run("wait 1"));
 		Run("tap play");
 		Run("tap more");
 		Assert.Contains("doors: open", Run("wait 0.5"));
 		Run("wait 14");
 		Assert.Contains("creditsInfoText", Run("show"));
-		Assert.DoesNotContain("creditsInfoText", Run("wait 1"));
-		Run("tap credits");
-		Run("wait 1");
-		Run("tap creditsInfo");
 		Assert.DoesNotContain("creditsInfoText", Run("wait 1"));
 		Run("tap play");
 		Run("wait 1.2");

@@ -37,6 +37,40 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
+	public void APenguinTappedWhileTheFirstProblemFadesInScoresNothing ()
+	{
+		PlayTo(Tags.birdHouse);
+		AnswerUntilSceneChanges(false);
+		int attempts = Results.TotalAttempts;
+		WaitFor(() => GameObject.Find("penguin1").GetComponent<Collider2D>().enabled, 1);
+		Assert.True(Text("problem").color.a < 1);
+		Run("tap penguin1");
+		Assert.Equal(attempts, Results.TotalAttempts);
+	}
+
+	[Fact]
+	public void EachCarLabelStaysOnItsCarThroughTheDrive ()
+	{
+		PlayTo(Tags.cars);
+		Run("wait 5");
+		for (int i = 1; i <= 12; i++) {
+			GameObject car = GameObject.Find("car" + i);
+			Assert.Equal(car.transform.position.x, car.GetComponentsInChildren<DynamicText>()[0].transform.position.x);
+		}
+	}
+
+	[Fact]
+	public void TheReportCardShowsWithoutAHaze ()
+	{
+		Menu();
+		GameObject.Find("report").GetComponent<ReportCard>().haze = null;
+		Run("tap results");
+		Assert.Contains("reportText", Run("wait 1"));
+		Run("tap report");
+		Assert.DoesNotContain("reportText", Run("wait 1"));
+	}
+
+	[Fact]
 	public void AFullSetRunsTheScenesInOrderAndEndsInTheReportCard ()
 	{
 		Menu();
@@ -57,13 +91,16 @@ public class PlayTests : GameTest
 		Run("wait 12");
 		WaitFor(() => Scene == Tags.mainMenu, 3);
 		Run("wait 1.2");
-		Run("tap results");
-		Run("wait 1");
-		Assert.Contains(report, Run("show"));
-		Run("tap report");
-		Run("wait 3");
-		Assert.DoesNotContain("reportText", Run("show"));
-		Assert.Equal(Tags.mainMenu, Scene);
+		// The second show comes within 12 s of the first: the first show's timer leaves it up.
+		foreach (string wait in new[] { "wait 1", "wait 10" }) {
+			Run("tap results");
+			Run(wait);
+			Assert.Contains(report, Run("show"));
+			Run("tap report");
+			Run("wait 3");
+			Assert.DoesNotContain("reportText", Run("show"));
+			Assert.Equal(Tags.mainMenu, Scene);
+		}
 	}
 
 	[Fact]
