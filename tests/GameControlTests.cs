@@ -83,7 +83,6 @@ public class GameControlTests : GameTest
 	[Fact]
 	public void EveryProblemOffersItsCorrectAnswerOnce ()
 	{
-		Control();
 		Problem[] all = AdditionSet.GetEasySet().Concat(AdditionSet.GetHardSet()).Concat(SubtractionSet.GetEasySet()).Concat(SubtractionSet.GetHardSet())
 			.Concat(MultiplicationSet.GetEasySet()).Concat(MultiplicationSet.GetHardSet()).Concat(DivisionSet.GetEasySet()).Concat(DivisionSet.GetHardSet()).ToArray();
 		Assert.All(all, p => Assert.Single(p.Answers, a => a == p.CorrectAns));
