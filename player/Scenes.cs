@@ -13,7 +13,7 @@ public static partial class Scenes
 		Engine.RegisterScene(Tags.more, MoreScene);
 		Engine.RegisterScene(Tags.cars, () => VehicleScene(Tags.cars, VehicleItem.VehicleType.car, "car"));
 		Engine.RegisterScene(Tags.factory, () => VehicleScene(Tags.factory, VehicleItem.VehicleType.truck, "truck"));
-		Engine.RegisterScene(Tags.boars, () => VehicleScene(Tags.boars, VehicleItem.VehicleType.boat, "boat"));
+		Engine.RegisterScene(Tags.boats, () => VehicleScene(Tags.boats, VehicleItem.VehicleType.boat, "boat"));
 		Engine.RegisterScene(Tags.subs, () => AnimatedScene(Tags.subs, AnimatedItem.ItemType.sub, "sub"));
 		Engine.RegisterScene(Tags.gopher, () => AnimatedScene(Tags.gopher, AnimatedItem.ItemType.gopher, "gopher"));
 		Engine.RegisterScene(Tags.birdHouse, BirdScene);

@@ -15,7 +15,7 @@ public class GameControl : MonoBehaviour {
 	public int setSize = 30;
 	private int freeLimit = 60;
 	private int sceneIndex;
-	private string[] scenes = new string[] {Tags.cars, Tags.subs, Tags.birdHouse, Tags.penguins, Tags.factory, Tags.gopher, Tags.boars};
+	private string[] scenes = new string[] {Tags.cars, Tags.subs, Tags.birdHouse, Tags.penguins, Tags.factory, Tags.gopher, Tags.boats};
 
 	void Awake () {
 		// Set before Load so Mono's binary serializer uses reflection.

@@ -10,7 +10,7 @@ public class Tags : MonoBehaviour {
 	/// </summary>
 	public static string mainMenu = "MainMenu";
 	public static string subs = "Subs";
-	public static string boars = "Riverboat";
+	public static string boats = "Riverboat";
 	public static string penguins = "Penguin";
 	public static string gopher = "Gopher";
     public static string factory = "factory";

@@ -107,7 +107,7 @@ public class PlayTests : GameTest
 	public void BoatsScoreAndTheSceneEndsInTheReportCardWhenTheFreeAnswersRunOut ()
 	{
 		MenuAfter(27);
-		PlayTo(Tags.boars);
+		PlayTo(Tags.boats);
 		Assert.Contains("doors: open, blue", Run("show"));
 		Answer(true);
 		Answer(false);
@@ -117,7 +117,7 @@ public class PlayTests : GameTest
 		Assert.True(GameControl.control.Expired());
 		Run("wait 4");
 		Assert.Contains("reportText", Run("show"));
-		Assert.Equal(Tags.boars, Scene);
+		Assert.Equal(Tags.boats, Scene);
 		Run("wait 14");
 		Run("wait 1.2");
 		Assert.Contains("expiredText", Run("show"));
