@@ -14,8 +14,6 @@ public class InfoButton : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		Color matColor = buttonColor;
-		matColor.a = 0f;		
 		GetComponent<DynamicText>().color.a = 0f;
 		button.gameObject.SetActive(false);
 	}
@@ -26,17 +24,16 @@ public class InfoButton : MonoBehaviour {
 	public IEnumerator FadeOut (float duration) {
 		DynamicText text = GetComponent<DynamicText>();
 		float elapsed = 0f;
-		SpriteRenderer sr = button;
 		Color matColor = buttonColor;
 		while (elapsed < duration) {
 			matColor.a = Mathf.Lerp(1f, 0f, elapsed/duration);
-			sr.material.color = matColor;
+			button.material.color = matColor;
 			text.color.a = Mathf.Lerp(1f, 0f, elapsed/duration);
 			elapsed += Time.deltaTime;
 			yield return null;
 		}
 		matColor.a = 0f;
-		sr.material.color = matColor;
+		button.material.color = matColor;
 		text.color.a = 0f;
 		GetComponent<BoxCollider2D>().enabled = false;
 		StopAllCoroutines();

@@ -79,7 +79,6 @@ public class PenguinItem : MonoBehaviour
 
 	private void OnMouseDown ()
 	{
-		Vector3 pos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 		if (OnClicked != null) {
 			OnClicked (this);
 		}

@@ -8,7 +8,7 @@ public class ProblemsRemaining : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-        transform.position = Camera.main.ViewportToWorldPoint((Vector3)new Vector2(0.02f, 0.98f));
+        transform.position = Camera.main.ViewportToWorldPoint(new Vector2(0.02f, 0.98f));
 
         GetComponent<DynamicText>().text = "" + GameControl.control.FreeRemaining + " problems remaining";
 	
