@@ -3,7 +3,7 @@ using System.Collections;
 
 public class AnimatedItem : MonoBehaviour {
 	public BoxCollider2D otherCollider;
-	public delegate void Clicked(AnimatedItem gO);
+	public delegate void Clicked(AnimatedItem item);
 	public static event Clicked OnClicked;
 	
 	public delegate void ItemVisible(AnimatedItem item);

@@ -20,7 +20,7 @@ public class PenguinItem : MonoBehaviour
 	
 	public static event ItemHidden OnItemHidden;
 
-	public delegate void Clicked (PenguinItem gO);
+	public delegate void Clicked (PenguinItem item);
 	
 	public static event Clicked OnClicked;
 
