@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Play button that raises OnPlay before asking GameControl to load the next scene.
+/// More button that raises OnMore before asking GameControl to load the More scene.
 /// </summary>
 public class MoreButton : MonoBehaviour 
 {
-	public delegate void PlayRequest();
+	public delegate void MoreRequest();
 	
-	public static event PlayRequest OnPlay;
+	public static event MoreRequest OnMore;
 
 	private bool initialized;
 	private bool takeInput;
@@ -34,8 +34,8 @@ public class MoreButton : MonoBehaviour
 	void OnMouseDown()
 	{
 		if (takeInput) {
-			if (OnPlay != null) {
-				OnPlay();
+			if (OnMore != null) {
+				OnMore();
 			}
 			
 			GameControl.control.LoadMore();
